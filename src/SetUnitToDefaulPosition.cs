@@ -109,7 +109,7 @@ namespace Assets.scriptGame.unit {
 		/// clicForServ only flips it and the button sprite, so the board is unchanged until tik()
 		/// runs.
 		/// </summary>
-		private bool g = true;
+		private bool pendingDefaultSkin = true;
 		#region Start_Update
 		void Start () {
 			ChangeSkin(true);
@@ -118,15 +118,15 @@ namespace Assets.scriptGame.unit {
 		#endregion
 
 		/// <summary>
-		/// Elep is shown while g is true and Osel while g is false, so the sprite always reflects
-		/// the pending layout.
+		/// Elep is shown while pendingDefaultSkin is true and Osel while it is false, so the sprite
+		/// always reflects the pending layout.
 		/// </summary>
 		public void  clicForServ (){
-			if (!g) {
-				g = true;
+			if (!pendingDefaultSkin) {
+				pendingDefaultSkin = true;
 				Btn.GetComponent<Image> ().sprite = Elep;
 			} else {
-				g = false;
+				pendingDefaultSkin = false;
 				Btn.GetComponent<Image> ().sprite = Osel;
 			}
 		}
@@ -135,16 +135,16 @@ namespace Assets.scriptGame.unit {
 		/// by SetWhiteUnitPosition and SetBlackUnitPosition.
 		/// </summary>
 		public void tik(){
-			ChangeSkin (g);
+			ChangeSkin (pendingDefaultSkin);
 		}
 
 		/// <summary>
-		/// When Pacif is false the W* objects go into rows 2 and 3 and the B* objects into rows 0
+		/// When defaultSkin is false the W* objects go into rows 2 and 3 and the B* objects into rows 0
 		/// and 1, so the two prefab sets swap sides of the board and each gets its other-colour
 		/// texture set.
 		/// </summary>
-		public void ChangeSkin(bool Pacif) {
-			if (Pacif) {
+		public void ChangeSkin(bool defaultSkin) {
+			if (defaultSkin) {
 				UnitArray [0, 0] = WR;
 				// Rooks are textured on their own renderer, while the other pieces use child 1
 				// (and knights also child 2), so each prefab must keep its renderers in those
